@@ -4,7 +4,7 @@ using Xunit;
 // The engine stand-in is static, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class AdsTests
+public class AdsTests : SceneTest
 {
 	[Fact]
 	public void AdMiddlemanSetsUpBothProvidersAndPreloads () {
