@@ -36,7 +36,15 @@ public class GameBehaviour : MonoBehaviour
 
     void Update()
     {
-
+        // Two seconds after game over, a full-screen ad shows if the interval since the last allows.
+        if (adTimeout > 0)
+        {
+            adTimeout -= Time.deltaTime;
+            if (adTimeout <= 0 && AdMiddleman.Instance.AdIntervalIsOk())
+            {
+                AdMiddleman.Instance.ShowAdInterstatial();
+            }
+        }
     }
 
     /// <summary>

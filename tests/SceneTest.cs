@@ -24,5 +24,35 @@ public abstract class SceneTest
 
 	protected static T Get<T> (string path) { return GameObject.Find(path).GetComponent<T>(); }
 
+	/// <summary>
+	/// Runs frames until the spawner sends a new sheep, and gives it.
+	/// </summary>
+	protected static SheepBehaviour NextSheep () {
+		SheepBehaviour last = Newest();
+		while (Newest() == last) Engine.Tick(0.02f);
+		return Newest();
+	}
+
+	static SheepBehaviour Newest () {
+		SheepBehaviour newest = null;
+		foreach (Transform child in GameObject.Find("/Game/SheepSpawner").transform)
+			newest = child.GetComponent<SheepBehaviour>() ?? newest;
+		return newest;
+	}
+
+	/// <summary>
+	/// Places the next sheep against the fence and lets it be shocked.
+	/// </summary>
+	protected static SheepBehaviour ShockNextSheep () {
+		SheepBehaviour sheep = NextSheep();
+		sheep.transform.position = new Vector3(3.4f, 0, 0);
+		Wait(0.1f);
+		return sheep;
+	}
+
+	protected static void LoseGame () {
+		for (int i = 0; i < 3; i++) ShockNextSheep();
+	}
+
 	protected static string Score { get { return Get<Text>("/Menu/Game/Points/Text").text; } }
 }
