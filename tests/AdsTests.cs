@@ -21,7 +21,7 @@ public class AdsTests : SceneTest
 
 	[Fact]
 	public void GameOverShowsTheInterstitialTwoSecondsLaterOnlyOncePerInterval () {
-		Click("/Menu/Start/Button");
+		StartGame();
 		LoseGame();
 		Assert.NotNull(GameObject.Find("/Menu/GameOver"));
 		Wait(2.1f);
@@ -40,5 +40,35 @@ public class AdsTests : SceneTest
 		LoseGame();
 		Wait(2.1f);
 		Assert.Single(Regex.Matches(output.ToString(), "AdMob interstitial .* played"));
+	}
+
+	[Fact]
+	public void BannerShowsAndHidesAndVideoCreditsThePlayer () {
+		Engine.Tick(0.02f);
+		Engine.Tick(0.02f);
+		int credits = 0;
+		AdMiddleman.Instance.OnCashInIncome = delegate { credits++; };
+
+		Assert.True(AdMiddleman.Instance.ShowAdBanner());
+		Assert.True(AdMiddleman.Instance.HideBannerAd());
+		Assert.True(AdMiddleman.Instance.ShowAdInterstatial(true));
+		Assert.Contains("AdMob banner YOUR_ADMOB_BANNER_UNIT_ID shown", output.ToString());
+		Assert.Contains("AdMob banner YOUR_ADMOB_BANNER_UNIT_ID hidden", output.ToString());
+		Assert.Contains("Unity Ads video played", output.ToString());
+		Assert.Equal(1, credits);
+	}
+
+	[Fact]
+	public void AdMiddlemanGoesOnWhenAProviderOrHandlerThrows () {
+		Engine.Tick(0.02f);
+		Engine.Tick(0.02f);
+		AdMiddleman.Instance.OnCashInIncome = delegate { throw new System.InvalidOperationException(); };
+		Assert.True(AdMiddleman.Instance.ShowAdInterstatial(true));
+		Assert.Contains("Failed AdHandler AdFinished", output.ToString());
+
+		typeof(AdsAdmob).GetField("interstitial", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(AdsAdmob.Instance, null);
+		Assert.False(AdMiddleman.Instance.AdAvailableInterstatial());
+		Assert.False(AdMiddleman.Instance.ShowAdInterstatial());
+		Assert.Contains("Failed AdHandler ShowAd", output.ToString());
 	}
 }

@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Loads the scene and runs its first frame as the host does; what the game writes is kept.
+/// Loads the scene as the host does and drives it; what the game writes is kept.
 /// </summary>
 public abstract class SceneTest
 {
@@ -13,6 +16,17 @@ public abstract class SceneTest
 	protected SceneTest () {
 		Console.SetOut(output);
 		MainScene.Load();
+	}
+
+	/// <summary>
+	/// Taps Start on the given level and waits out the popup; the sheep sent meanwhile leave.
+	/// </summary>
+	protected static void StartGame (int level = 1) {
+		Get<LevelBehaviour>("/Game/Level").Current = level;
+		Engine.Tick(0.02f);
+		Click("/Menu/Start/Button");
+		Wait(2.1f);
+		foreach (SheepBehaviour sheep in Sheep()) sheep.transform.position = new Vector3(20, 0, 0);
 		Engine.Tick(0.02f);
 	}
 
@@ -24,35 +38,48 @@ public abstract class SceneTest
 
 	protected static T Get<T> (string path) { return GameObject.Find(path).GetComponent<T>(); }
 
-	/// <summary>
-	/// Runs frames until the spawner sends a new sheep, and gives it.
-	/// </summary>
-	protected static SheepBehaviour NextSheep () {
-		SheepBehaviour last = Newest();
-		while (Newest() == last) Engine.Tick(0.02f);
-		return Newest();
+	protected static string Score { get { return Get<Text>("/Menu/Game/Points/Text").text; } }
+
+	protected static List<SheepBehaviour> Sheep () {
+		return GameObject.Find("/Game/SheepSpawner").transform.Cast<Transform>().Select(t => t.GetComponent<SheepBehaviour>()).Where(s => s != null).ToList();
 	}
 
-	static SheepBehaviour Newest () {
-		SheepBehaviour newest = null;
-		foreach (Transform child in GameObject.Find("/Game/SheepSpawner").transform)
-			newest = child.GetComponent<SheepBehaviour>() ?? newest;
-		return newest;
+	protected int Count (string pattern) { return Regex.Matches(output.ToString(), pattern).Count; }
+
+	/// <summary>
+	/// Runs frames until the spawner sends a sheep (or a wolf) and it starts; the others leave the field.
+	/// </summary>
+	protected SheepBehaviour NextSheep (bool wolf = false) {
+		while (true) {
+			int spawned = Count("sound (Sheep|Wolf) ");
+			while (Count("sound (Sheep|Wolf) ") == spawned) Engine.Tick(0.02f);
+			SheepBehaviour sheep = Sheep().Last();
+			Engine.Tick(0.02f);
+			if (sheep.DisguisedWolf == wolf) return sheep;
+			sheep.transform.position = new Vector3(20, 0, 0);
+		}
+	}
+
+	/// <summary>
+	/// Places the sheep on the palm, lets the hand take it and waits for the drop.
+	/// </summary>
+	protected static void Catch (SheepBehaviour sheep) {
+		sheep.transform.position = GameObject.Find("/Game/Hand/Palm").transform.position;
+		Engine.Tick(0.02f);
+		Wait(0.6f);
 	}
 
 	/// <summary>
 	/// Places the next sheep against the fence and lets it be shocked.
 	/// </summary>
-	protected static SheepBehaviour ShockNextSheep () {
-		SheepBehaviour sheep = NextSheep();
+	protected SheepBehaviour ShockNextSheep (bool wolf = false) {
+		SheepBehaviour sheep = NextSheep(wolf);
 		sheep.transform.position = new Vector3(3.4f, 0, 0);
 		Wait(0.1f);
 		return sheep;
 	}
 
-	protected static void LoseGame () {
+	protected void LoseGame () {
 		for (int i = 0; i < 3; i++) ShockNextSheep();
 	}
-
-	protected static string Score { get { return Get<Text>("/Menu/Game/Points/Text").text; } }
 }
