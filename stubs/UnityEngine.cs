@@ -31,8 +31,9 @@ namespace UnityEngine
 
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
 			T copy = Instantiate(original);
-			((GameObject)(Object)copy).transform.position = position;
-			((GameObject)(Object)copy).transform.rotation = rotation;
+			Transform t = ((GameObject)(Object)copy).transform;
+			t.position = position;
+			t.rotation = rotation;
 			return copy;
 		}
 

@@ -12,6 +12,7 @@ using UnityEngine.UI;
 public abstract class SceneTest
 {
 	protected readonly StringWriter output = new StringWriter();
+	static readonly Vector3 OutOfField = new Vector3(20, 0, 0);
 
 	protected SceneTest () {
 		Console.SetOut(output);
@@ -26,7 +27,7 @@ public abstract class SceneTest
 		Engine.Tick(0.02f);
 		Click("/Menu/Start/Button");
 		Wait(2.1f);
-		foreach (SheepBehaviour sheep in Sheep()) sheep.transform.position = new Vector3(20, 0, 0);
+		foreach (SheepBehaviour sheep in Sheep()) sheep.transform.position = OutOfField;
 		Engine.Tick(0.02f);
 	}
 
@@ -56,7 +57,7 @@ public abstract class SceneTest
 			SheepBehaviour sheep = Sheep().Last();
 			Engine.Tick(0.02f);
 			if (sheep.DisguisedWolf == wolf) return sheep;
-			sheep.transform.position = new Vector3(20, 0, 0);
+			sheep.transform.position = OutOfField;
 		}
 	}
 
