@@ -27,11 +27,11 @@ public class GameBehaviour : MonoBehaviour
 
         LevelBehaviour level = GameObject.Find("/Game/Level").GetComponent<LevelBehaviour>();
 
-        float spawningSpeed = level.GetSheepSpawningSpeed();
+        float spawnInterval = level.GetSheepSpawnInterval();
         int wolvesCount = level.GetWolvesCount();
         float sheepSpeed = level.GetSheepSpeed();
 
-        GameObject.Find("/Game/SheepSpawner").GetComponent<SheepSpawnerBehaviour>().SetLevelProperties(spawningSpeed, wolvesCount, sheepSpeed);
+        GameObject.Find("/Game/SheepSpawner").GetComponent<SheepSpawnerBehaviour>().SetLevelProperties(spawnInterval, wolvesCount, sheepSpeed);
     }
 
     void Update()
@@ -135,11 +135,11 @@ public class GameBehaviour : MonoBehaviour
 
         LevelBehaviour level = GameObject.Find("/Game/Level").GetComponent<LevelBehaviour>();
 
-        float spawningSpeed = level.GetSheepSpawningSpeed();
+        float spawnInterval = level.GetSheepSpawnInterval();
         int wolvesCount = level.GetWolvesCount();
         float sheepSpeed = level.GetSheepSpeed();
 
-        GameObject.Find("/Game/SheepSpawner").GetComponent<SheepSpawnerBehaviour>().SetLevelProperties(spawningSpeed, wolvesCount, sheepSpeed);
+        GameObject.Find("/Game/SheepSpawner").GetComponent<SheepSpawnerBehaviour>().SetLevelProperties(spawnInterval, wolvesCount, sheepSpeed);
         GameObject.Find("/Menu/Game/Points/Text").GetComponent<Text>().text = "0/" + level.GetShavedSheepGoal();
 
         GameObject.Find("/Menu/Game/Lives/Life1").GetComponent<LifeBehaviour>().Restart();

@@ -53,9 +53,9 @@ public class LevelBehaviour : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Despite the name, this is the spawn interval in seconds; lower means more sheep.
+	/// Seconds between two sheep; lower means more sheep.
 	/// </summary>
-	public float GetSheepSpawningSpeed () {
+	public float GetSheepSpawnInterval () {
 		switch (Current) {
 		case 1: return 2.8f;
 		case 2: return 2.5f;

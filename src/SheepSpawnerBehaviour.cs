@@ -40,8 +40,8 @@ public class SheepSpawnerBehaviour : MonoBehaviour {
 		}
 	}
 
-	public void SetLevelProperties (float spawningSpeed, int wolfLimit, float sheepMovementSpeed) {
-		SpawnInterval = spawningSpeed;
+	public void SetLevelProperties (float spawnInterval, int wolfLimit, float sheepMovementSpeed) {
+		SpawnInterval = spawnInterval;
 		spawnCounter = SpawnInterval - 0.5f;
 		WolfLimit = wolfLimit;
 		initialWolfLimit = wolfLimit;

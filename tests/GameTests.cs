@@ -218,7 +218,7 @@ public class GameTests : SceneTest
 			level.Current = current;
 			Assert.Equal(-1, level.GetShavedSheepGoal());
 			Assert.Equal(-1, level.GetWolvesCount());
-			Assert.Equal(-1, level.GetSheepSpawningSpeed());
+			Assert.Equal(-1, level.GetSheepSpawnInterval());
 			Assert.Equal(-1, level.GetSheepSpeed());
 		}
 		Assert.Equal(8, Count("not implemented yet"));
