@@ -60,9 +60,9 @@ public class GameBehaviour : MonoBehaviour
         // Life icons are named Life1 to Life3, so looking one up before the decrement hides the
         // icon matching the current count. If Lives is outside 1–3, no icon is found, but the
         // count still drops.
-        GameObject gameObject = GameObject.Find("/Menu/Game/Lives/Life" + Lives);
+        GameObject lifeIcon = GameObject.Find("/Menu/Game/Lives/Life" + Lives);
 
-        if (gameObject != null)
+        if (lifeIcon != null)
         {
             GameObject.Find("/Menu/Game/Lives/Life" + Lives).GetComponent<LifeBehaviour>().RemoveLife();
         }

@@ -60,11 +60,11 @@ public class HandBehaviour : MonoBehaviour {
 
 		// A caught wolf scores nothing; points only count while RUNNING.
 		if (!GetComponent<Animator>().GetBool("CaughtDisguisedWolf") && game.State == GameBehaviour.GameState.RUNNING) {
-			int cur = level.GetShavedSheepGoal();
+			int goal = level.GetShavedSheepGoal();
 			// Compares the count after this sheep: goal 3 with 2 shorn means next is 3, which ends
 			// the level instead of adding.
 			int next = game.ShavedSheep+1;
-			if (next >= cur) {
+			if (next >= goal) {
 				game.OnLevelFinished();
 			}
 			else {
