@@ -79,7 +79,7 @@ public class SheepSpawnerBehaviour : MonoBehaviour {
 		censored.GetComponent<CensoredBehaviour>().Timeout = 3f;
 
 		// remove all shaved sheep
-		GameObject objShaved = GameObject.Find("/Game/SheepSpawner/Shaved").gameObject;
+		GameObject objShaved = GameObject.Find("/Game/SheepSpawner/Shaved");
 		// Destroy is deferred to the end of the frame, so iterating children while destroying is
 		// allowed.
 		foreach (Transform shaved in objShaved.transform) {

@@ -80,7 +80,6 @@ namespace UnityEngine
 			Engine.roots.Add(transform);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeInHierarchy {
 			get { return activeSelf && !destroyed && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); }
 		}
