@@ -11,7 +11,7 @@ public class StartBehaviour : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Fetched at start but not used in this class.
+		// Fetching it makes the AdMiddleman, which then sets up the ads; this class uses it no further.
 		adMiddleman = Singleton<AdMiddleman>.Instance;
         Screen.orientation = ScreenOrientation.LandscapeLeft;
 		// Found before being deactivated, since GameObject.Find skips inactive objects.
