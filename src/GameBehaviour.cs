@@ -64,7 +64,7 @@ public class GameBehaviour : MonoBehaviour
 
         if (lifeIcon != null)
         {
-            GameObject.Find("/Menu/Game/Lives/Life" + Lives).GetComponent<LifeBehaviour>().RemoveLife();
+            lifeIcon.GetComponent<LifeBehaviour>().RemoveLife();
         }
 
         Lives--;
